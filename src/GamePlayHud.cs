@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// <summary>
 /// HUD for one gameplay scene. It shows level goals and prey counts, runs the thirst and hunger
 /// meters and their coin refills, and drives the pause, win and loss screens. It is also the
-/// purchase callback target passed to PELDERIXInAppPurchases.PurchaseItem.
+/// purchase callback target passed to GSSInAppPurchases.PurchaseItem.
 /// </summary>
 public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
 {
@@ -1395,7 +1395,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
     {
         // Constant.IsAdDisplayed is set before the ad request is made.
         Constant.IsAdDisplayed = true;
-        ConsoliPELDERIXUtills.showAd(adID);
+        ConsoliGSSUtills.showAd(adID);
     }
 
     #endregion
@@ -1409,7 +1409,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
     {
         SoundManager.GetComponent<SoundManager>().PlaySound(0);
         ConsoliAds.Instance.LogScreen("InApp:Selected:" + inappID);
-        PELDERIXInAppPurchases.PurchaseItem(Constant.Package_Name + "." + inappID, this);
+        GSSInAppPurchases.PurchaseItem(Constant.Package_Name + "." + inappID, this);
     }
 
 
@@ -1422,7 +1422,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
     {
         if (sku.Equals(Constant.Package_Name + "." + Constant.InApp_Package11))
         {
-            ConsoliPELDERIXUtills.removeAds();
+            ConsoliGSSUtills.removeAds();
             ConsoliAds.Instance.LogScreen("Remove Ads Success");
 
         }
