@@ -56,7 +56,7 @@ namespace UnityEngine
         public GameObject(string name = "GameObject")
         {
             this.name = name;
-            transform = AddComponent<Transform>();
+            components.Add(transform = new Transform { gameObject = this });
             Engine.all.Add(this);
         }
 
@@ -86,6 +86,8 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+        public T[] GetComponentsInParent<T>() => transform.parent ? GetComponents<T>().Concat(transform.parent.gameObject.GetComponentsInParent<T>()).ToArray() : GetComponents<T>();
 
         public T GetComponentInChildren<T>()
         {
@@ -219,7 +221,7 @@ namespace UnityEngine
         {
             building++;
             try { build(); } finally { building--; }
-            foreach (var go in all.ToList()) if (go.activeInHierarchy) foreach (var c in go.components.ToList()) WakeComponent(c);
+            foreach (var go in all.ToList()) if (go.activeInHierarchy) foreach (var c in go.components.ToList()) if (!c.awoken) WakeComponent(c);
         }
 
         /// <summary>Clears every object, timer and loaded scene, for a fresh start.</summary>
