@@ -1056,7 +1056,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
     /// </summary>
     void ShowTask()
     {
-        if (Constant.TotalEnemyToKIll > 0)
+        if (SelectedLevel <= 3)
         {
             Lvl1To3();
         }
