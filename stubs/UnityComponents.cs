@@ -103,13 +103,14 @@ namespace UnityEngine
         public bool emit;
     }
 
-    /// <summary>Walks straight toward its destination at speed each frame.</summary>
+    /// <summary>Walks straight toward its destination at speed each frame, over flat ground: heights are not compared.</summary>
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
         public Vector3 destination;
         public bool isStopped;
-        public float remainingDistance => Vector3.Distance(transform.position, destination);
+        public float remainingDistance => Vector3.Distance(transform.position, Ground);
+        Vector3 Ground => new Vector3(destination.x, transform.position.y, destination.z);
 
         public bool SetDestination(Vector3 target) { destination = target; return true; }
         public void Stop() => isStopped = true;
@@ -117,7 +118,7 @@ namespace UnityEngine
 
         void Update()
         {
-            if (!isStopped) transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
+            if (!isStopped) transform.position = Vector3.MoveTowards(transform.position, Ground, speed * Time.deltaTime);
         }
     }
 
