@@ -74,7 +74,6 @@ namespace UnityEngine
         public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState();
         public bool Play(string animation, PlayMode mode) { clip = animation; return true; }
         public void CrossFade(string animation) => clip = animation;
-        public bool IsPlaying(string animation) => clip == animation;
     }
 
     public class AnimationClip : Object

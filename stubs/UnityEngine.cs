@@ -178,7 +178,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime, unscaledDeltaTime, time;
+        public static float deltaTime;
         public static float timeScale = 1;
         public static int frameCount;
     }
@@ -325,9 +325,7 @@ namespace UnityEngine
         {
             if (pendingScene != null) LoadScene(pendingScene);
             Time.frameCount++;
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
-            Time.time += Time.deltaTime;
             foreach (var l in loads.ToList())
                 if ((l.time -= dt) <= 0) { loads.Remove(l); l.op.isDone = true; pendingScene = l.method; }
             var live = Live();
@@ -388,15 +386,13 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         public bool allowSceneActivation = true;
         public bool isDone;

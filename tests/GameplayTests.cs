@@ -7,6 +7,29 @@ public class GameplayTests : Game
     Animator Tiger => Get<Animator>("Tiger_Animation");
     float Health => Get<PlayerHealth>("Tiger").currentHealth;
 
+    void GivingUpFails(string tap)
+    {
+        Do(tap);
+        Assert.True(Tiger.GetBool("Death1"));
+        Do("wait 6.1");
+        Assert.True(Shown("LevelFail"));
+    }
+
+    void ShortOfCoins(string tap)
+    {
+        Do(tap);
+        Assert.Equal("You Dont Have Enough Coins...!", Text("Message"));
+        Assert.True(Shown("InAppsDialog"));
+    }
+
+    void WinLevel3()
+    {
+        Start(3);
+        Kill("Sheep1");
+        Kill("Sheep2");
+        Kill("Stag1");
+    }
+
     void Start(int level, int saved = 0, int coins = 1500)
     {
         Level(level, saved, coins);
@@ -266,15 +289,11 @@ public class GameplayTests : Game
         Do("wait 6.1");
         Assert.False(Shown("DrinkingCutScene"));
         Hud.MinThrust = 100.5f;
-        Do("wait 0.1", "tap Thirst300 On100ThrustPressed");
-        Assert.Equal("You Dont Have Enough Coins...!", Text("Message"));
-        Assert.True(Shown("InAppsDialog"));
+        Do("wait 0.1");
+        ShortOfCoins("tap Thirst300 On100ThrustPressed");
         Do("wait 2.1");
         Assert.Equal("", Text("Message"));
-        Do("tap ThirstGiveUp On30ThrustPressed");
-        Assert.True(Tiger.GetBool("Death1"));
-        Do("wait 6.1");
-        Assert.True(Shown("LevelFail"));
+        GivingUpFails("tap ThirstGiveUp On30ThrustPressed");
     }
 
     [Fact]
@@ -282,11 +301,9 @@ public class GameplayTests : Game
     {
         Start(1);
         Hud.MinHungerness = 50.5f;
-        Do("wait 0.1", "tap FoodGiveUp On30FoodPressed");
+        Do("wait 0.1");
+        GivingUpFails("tap FoodGiveUp On30FoodPressed");
         Assert.False(Shown("hungernessDialog"));
-        Assert.True(Tiger.GetBool("Death1"));
-        Do("wait 6.1");
-        Assert.True(Shown("LevelFail"));
     }
 
     [Fact]
@@ -353,24 +370,15 @@ public class GameplayTests : Game
     [Fact]
     public void RateUsOnLevelThreeIsSavedEitherWay()
     {
-        Start(3);
-        Kill("Sheep1");
-        Kill("Sheep2");
-        Kill("Stag1");
+        WinLevel3();
         Assert.True(Shown("rateUs"));
         Assert.Contains("OpenURL: market://details?id=" + Constant.Package_Name, Do("tap RateYes RateUs"));
         Assert.True(Constant.GetRateUsStatus());
         Constant.SetRateUsStatus(false);
-        Start(3);
-        Kill("Sheep1");
-        Kill("Sheep2");
-        Kill("Stag1");
+        WinLevel3();
         Do("tap RateLater RateUsLater");
         Assert.True(Constant.GetRateUsStatus());
-        Start(3);
-        Kill("Sheep1");
-        Kill("Sheep2");
-        Kill("Stag1");
+        WinLevel3();
         Assert.False(Shown("rateUs"));
     }
 
@@ -409,13 +417,9 @@ public class GameplayTests : Game
         Do("wait 4.1");
         Assert.False(Constant.IsDialogShow);
         tiger.MinEnergy = 0;
-        Do("wait 0.1", "tap Stamina500 On100ThrustPressed");
-        Assert.Equal("You Dont Have Enough Coins...!", Text("Message"));
-        Assert.True(Shown("InAppsDialog"));
-        Do("tap StaminaGiveUp On30ThrustPressed");
-        Assert.True(Tiger.GetBool("Death1"));
-        Do("wait 6.1");
-        Assert.True(Shown("LevelFail"));
+        Do("wait 0.1");
+        ShortOfCoins("tap Stamina500 On100ThrustPressed");
+        GivingUpFails("tap StaminaGiveUp On30ThrustPressed");
     }
 
     [Fact]
