@@ -329,6 +329,21 @@ public class GameplayTests : Game
     }
 
     [Fact]
+    public void GameplayInAppIsUnpaidAndTheStoreCallbackGrants()
+    {
+        Start(1);
+        Hud.InAppsDialog.SetActive(true);
+        Assert.Contains(": unpaid", Do("tap coins2000 buyItem coins2000"));
+        Assert.Equal(1500, Saved(Constant.PlayerCoins));
+        Hud.PurchaseSuccessful(Constant.Package_Name + ".coins4000");
+        Assert.Equal(5500, Saved(Constant.PlayerCoins));
+        Hud.PurchaseSuccessful(Constant.Package_Name + ".unlockepisode2");
+        Assert.Equal(21, Saved(Constant.level));
+        Hud.PurchaseSuccessful(Constant.Package_Name + ".removeads");
+        Assert.True(ConsoliGSSUtills.areAdsRemoved());
+    }
+
+    [Fact]
     public void CompanionDialogOnLevels11And21()
     {
         Start(11);
