@@ -38,6 +38,7 @@ public static class Host
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return true;
         Console.WriteLine("> " + line);
+        if (new[] { "tap", "press", "key", "touch", "part" }.Contains(words[0])) Engine.StartAll();
         switch (words[0])
         {
             case "wait": Engine.Run(Number(words[1])); break;

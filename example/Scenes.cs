@@ -83,7 +83,7 @@ public static class Scenes
         menu.RemoveAds = Button("RemoveAds", canvas).gameObject;
         foreach (var name in new[] { "unlockAllEpisode", "unlockAllLevelEpisode01", "unlockAllLevelEpisode02", "unlockAllLevelEpisode03" })
             typeof(MainMenuScript).GetField(name).SetValue(menu, Button(name, canvas).transform);
-        Fill(menu, canvas, "InAppsScreen UnlockDialog EnergyDialog LoadingScreen Episode LevelupDialog rateUs EpisodeLevel1 EpisodeLevel2 EpisodeLevel3 SettingDown SettingBG Setting");
+        Fill(menu, canvas, "backButton InAppsScreen UnlockDialog EnergyDialog LoadingScreen Episode LevelupDialog rateUs EpisodeLevel1 EpisodeLevel2 EpisodeLevel3 SettingDown SettingBG Setting");
         Under(menu.InAppsScreen, menu.unlockAllEpisode, menu.unlockAllLevelEpisode01, menu.unlockAllLevelEpisode02, menu.unlockAllLevelEpisode03);
         Under(menu.EnergyDialog, menu.RefillButton.transform, menu.EnergyFullHeading.transform, menu.EnergyRefillValue);
         Under(menu.UnlockDialog, menu.UnlockLevelValue);
@@ -134,9 +134,12 @@ public static class Scenes
         hud.CameraAnim.AddComponent<Animator>();
         hud.smj = Obj("Joystick", canvas).AddComponent<SimpleJoystick>();
         hud.MainCamera = camera;
-        hud.Animals = new[] { Obj("CutSceneStag") };
+        hud.Animals = Prey.Select(species => Obj("CutScene" + species)).ToArray();
         Fill(hud, canvas, "PauseDialog LevelComplete LevelFail rateUs InAppsDialog thrustDialog hungernessDialog LevelupDialog DrinkingCutScene EatingCutScene UserCoinsHud AnimCamera");
-        Under(hud.TaskDialog, hud.Task1, hud.Task2, hud.Task3, hud.Task1Icon, hud.Task2Icon, hud.Task3Icon);
+        Under(hud.TaskDialog, hud.Task1, hud.Task2, hud.Task3);
+        Under(hud.Task1.gameObject, hud.Task1Icon);
+        Under(hud.Task2.gameObject, hud.Task2Icon);
+        Under(hud.Task3.gameObject, hud.Task3Icon);
         Under(hud.Objectivedialog, hud.Objective, hud.ObjectiveTipText);
         Under(hud.UserCoinsHud, hud.UserCoins);
         Under(hud.LevelupDialog, hud.PlayerLevel);
@@ -198,9 +201,10 @@ public static class Scenes
         loader.levelsArray = Enumerable.Range(1, Constant.totalLevel).Select(Level).ToArray();
     }
 
-    static GameObject Companion(string name, string tag)
+    /// <summary>A companion tiger: hidden, for the tiger to bring along, or active on the map that holds it.</summary>
+    static GameObject Companion(string name, string tag, GameObject map = null)
     {
-        var go = Obj(name, tag: tag, active: false);
+        var go = Obj(name, map, tag, active: map != null);
         go.AddComponent<BoxCollider>();
         go.AddComponent<Dog_AI_Engine>().animalNameType = "Tiger";
         return go;
@@ -229,6 +233,9 @@ public static class Scenes
                 ai.currentHealth = Prey.Contains(species) ? 40 : 100;
             }
         }
+        if (level == 11) Companion("Friend1", "Friend1", map);
+        if (level == 15) Companion("Friend2", "Friend2", map);
+        if (level == 21) Companion("Wife", "Wife", map);
         return map.transform;
     }
 }

@@ -4,6 +4,8 @@ using UnityEngine;
 /// AI of every animal and companion tiger. Damage kills an animal once and counts it against the
 /// level's goals; a living predator bites the player or a puppy it touches once a second; a
 /// companion in huntMode runs to the side of currentAnimal until it dies or the hunt time ends.
+/// A prey that dies is eaten in the HUD's food cut scene; a companion the player first touches is
+/// found and saved.
 /// </summary>
 public class Dog_AI_Engine : MonoBehaviour {
 
@@ -13,6 +15,10 @@ public class Dog_AI_Engine : MonoBehaviour {
 	public static int DogInn;
 	public const float KillXP = 20;
 	public const int KillCoins = 50;
+	/// <summary>
+	/// The prey species in the order of GamePlayHud.Animals, the models of the food cut scene.
+	/// </summary>
+	static readonly string[] Prey = { "Hen", "Rabbit", "Sheep", "Stag", "Zebra" };
 
 	public string animalNameType;
 	public float currentHealth = 100;
@@ -44,6 +50,13 @@ public class Dog_AI_Engine : MonoBehaviour {
 		Constant.PayerCurrentXP += KillXP;
 		Constant.LevelBaseCoins += KillCoins;
 		StopBiting ();
+		if (gameObject.tag == "Huntable")
+			Hud ().PlayFoodSceneCutScene (System.Array.IndexOf (Prey, animalNameType), transform.position);
+	}
+
+	static GamePlayHud Hud()
+	{
+		return GameObject.FindGameObjectWithTag ("canvas").GetComponent<GamePlayHud> ();
 	}
 
 	static ref int Goal(string type)
@@ -106,6 +119,8 @@ public class Dog_AI_Engine : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
+		if (other.tag == "Player" && Found ())
+			Hud ().ShowFriendDialog ();
 		if (gameObject.tag != "Predator" || currentHealth <= 0)
 			return;
 		if (other.tag == "Player" || other.tag == "Puppy") {
@@ -114,6 +129,26 @@ public class Dog_AI_Engine : MonoBehaviour {
 			if (other.tag == "Player")
 				DogInn = 1;
 		}
+	}
+
+	/// <summary>
+	/// Saves the flag of this companion's tag if it is not saved yet; true only then.
+	/// </summary>
+	bool Found()
+	{
+		if (gameObject.tag == "Friend1" && !Constant.Getfriend1Status ()) {
+			Constant.SetFriend1Status (true);
+			return true;
+		}
+		if (gameObject.tag == "Friend2" && !Constant.Getfriend2Status ()) {
+			Constant.SetFriend2Status (true);
+			return true;
+		}
+		if (gameObject.tag == "Wife" && !Constant.GetWifeStatus ()) {
+			Constant.SetWifeStatus (true);
+			return true;
+		}
+		return false;
 	}
 
 	void OnTriggerExit(Collider other)

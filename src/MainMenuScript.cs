@@ -202,6 +202,7 @@ public class MainMenuScript : MonoBehaviour, IGSSInAppPurchases {
         BackStack.stack.Push(Episode);
         Episode.SetActive(true);
         play.SetActive(false);
+        backButton.SetActive(true);
 		if(Constant.currentLevel > 10){
 			Episode2.gameObject.GetComponent<Button>().interactable = true;
 		}

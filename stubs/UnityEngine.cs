@@ -328,8 +328,7 @@ namespace UnityEngine
             Time.deltaTime = dt * Time.timeScale;
             foreach (var l in loads.ToList())
                 if ((l.time -= dt) <= 0) { loads.Remove(l); l.op.isDone = true; pendingScene = l.method; }
-            var live = Live();
-            foreach (var c in live) if (!c.started) { c.started = true; Send(c, "Start"); }
+            var live = StartAll();
             foreach (var message in new[] { "FixedUpdate", "Update" })
                 foreach (var c in live) if (Running(c)) Send(c, message);
             foreach (var p in invokes.ToList())
@@ -347,6 +346,14 @@ namespace UnityEngine
                 if (!Step(r)) routines.Remove(r);
             }
             foreach (var c in live) if (Running(c)) Send(c, "LateUpdate");
+        }
+
+        /// <summary>Runs Start on every live component that has not started; as Unity does before a frame's input.</summary>
+        public static List<Component> StartAll()
+        {
+            var live = Live();
+            foreach (var c in live) if (!c.started) { c.started = true; Send(c, "Start"); }
+            return live;
         }
 
         static bool Running(Component c) => !c.destroyed && c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled);

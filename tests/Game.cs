@@ -63,12 +63,12 @@ public abstract class Game
         return output.ToString().Substring(start);
     }
 
-    /// <summary>Kills an animal that the tiger touches, a hit a second.</summary>
-    protected void Kill(string animal)
+    /// <summary>Kills an animal that the tiger touches, a hit a second, then waits out a prey's food cut scene; gives what it printed.</summary>
+    protected string Kill(string animal)
     {
-        Do("touch Tiger " + animal);
-        while (Get<Dog_AI_Engine>(animal).currentHealth > 0) Do("key z", "wait 1");
-        Do("part Tiger " + animal);
+        var said = Do("touch Tiger " + animal);
+        while (Get<Dog_AI_Engine>(animal).currentHealth > 0) said += Do("key z", "wait 1");
+        return said + Do("part Tiger " + animal, Find(animal).tag == "Huntable" ? "wait 3.6" : "");
     }
 
     protected static GameObject Find(string name) => GameObject.Find(name);

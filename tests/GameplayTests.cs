@@ -123,6 +123,7 @@ public class GameplayTests : Game
         Assert.Equal("HEN", Get<UnityEngine.UI.Image>("Task1Icon").sprite.name);
         Assert.Equal("SHEEP", Get<UnityEngine.UI.Image>("Task2Icon").sprite.name);
         Assert.False(Shown("Task3"));
+        Assert.False(Shown("Task3Icon"));
         Do("tap HideTask OnHidePressed");
         Assert.False(Shown("TaskDialog"));
         Do("tap ShowTask ShowTaksPressed");
@@ -206,7 +207,7 @@ public class GameplayTests : Game
         PlayerPrefs.SetFloat(Constant.XP, 90);
         Start(1);
         Kill("Hen1");
-        Kill("Sheep1");
+        Assert.Contains("ad 2", Kill("Sheep1"));
         Assert.True(Shown("LevelComplete"));
         Assert.True(Shown("LevelupDialog"));
         Assert.Equal("2", Text("PlayerLevel"));
@@ -216,7 +217,6 @@ public class GameplayTests : Game
         Assert.Equal(2, Saved(Constant.level));
         Assert.Equal(1600, Saved(Constant.PlayerCoins));
         Assert.False(Shown("CNControls"));
-        Assert.Contains("ad 2", Do("wait 1.1"));
         Assert.False(Shown("rateUs"));
     }
 
@@ -307,7 +307,7 @@ public class GameplayTests : Game
     }
 
     [Fact]
-    public void CutScenesHideTheControlsAndFreezeTheMeters()
+    public void DrinkingCutSceneHidesTheControlsAndFreezesTheMeters()
     {
         Start(1);
         Do("tap Canvas PlayThurstCutScene");
@@ -320,12 +320,25 @@ public class GameplayTests : Game
         Do("wait 0.2");
         Assert.True(Shown("CNControls"));
         Assert.False(Tiger.GetBool("Barking"));
-        Do("wait 3", "tap Canvas PlayFoodSceneCutScene 0 1,2,3");
-        Assert.Equal(2f, Find("CutSceneStag").transform.position.y);
-        Assert.Equal(0f, Hud.MinHungerness);
-        Do("wait 3.6");
-        Assert.Equal(0f, Find("CutSceneStag").transform.position.y);
+    }
+
+    [Fact]
+    public void EatenPreyPlaysItsCutSceneAndTheWinWaitsForIt()
+    {
+        Start(1);
+        Find("Hen1").transform.position = new Vector3(4, 0, 2);
+        Do("wait 3", "touch Tiger Hen1", "key z", "wait 1", "key z", "wait 0.1");
+        Assert.Equal(new Vector3(4, 0, 2), Find("CutSceneHen").transform.position);
+        Assert.False(Shown("CNControls"));
+        Do("wait 3.5");
+        Assert.Equal(Vector3.zero, Find("CutSceneHen").transform.position);
         Assert.True(Shown("AttackHudButtons"));
+        Assert.InRange(Fill("HungernessBar"), 0f, 0.01f);
+        Do("part Tiger Hen1", "touch Tiger Sheep1", "key z", "wait 1", "key z", "wait 0.1");
+        Assert.Equal(0, Constant.TotalEnemyToKIll);
+        Assert.False(Shown("LevelComplete"));
+        Do("wait 3.5");
+        Assert.True(Shown("LevelComplete"));
     }
 
     [Fact]
@@ -344,17 +357,21 @@ public class GameplayTests : Game
     }
 
     [Fact]
-    public void CompanionDialogOnLevels11And21()
+    public void TouchingACompanionFindsItOnceAndItComesAlong()
     {
         Start(11);
-        Do("tap Canvas ShowFriendDialog");
+        Do("touch Tiger Friend1");
         Assert.Equal(Constant.ObjectiveMeetFrined, Text("Objective"));
+        Assert.Equal(1, Saved(Constant.Friend1));
+        Level(12);
+        Assert.Equal(Find("Tiger").transform.position.x - 5, Find("Friend1").transform.position.x, 2);
+        Start(11);
+        Do("touch Tiger Friend1");
+        Assert.False(Shown("Objectivedialog"));
         Start(21);
-        Do("tap Canvas ShowFriendDialog");
+        Do("touch Tiger Wife");
         Assert.Equal(Constant.ObjectiveMeetWife, Text("Objective"));
-        Start(2);
-        Do("tap Canvas ShowFriendDialog");
-        Assert.False(Shown("Objective"));
+        Assert.Equal(1, Saved(Constant.Wife));
     }
 
     [Fact]

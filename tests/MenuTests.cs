@@ -60,7 +60,10 @@ public class MenuTests : Game
     public void EpisodePageAndBackOneScreenAtATime()
     {
         Boot(level: 25);
-        Do("tap PlayButton Play", "tap Episode3 OnEpisode3Click");
+        Assert.False(Shown("backButton"));
+        Do("tap PlayButton Play");
+        Assert.True(Shown("backButton"));
+        Do("tap Episode3 OnEpisode3Click");
         Assert.True(Shown("EpisodeLevel3"));
         Assert.False(Shown("Episode"));
         Do("tap backButton OnBackPressed");
@@ -70,6 +73,15 @@ public class MenuTests : Game
         Do("tap backButton OnBackPressed");
         Assert.True(Shown("play"));
         Assert.False(Shown("backButton"));
+        Do("tap PlayButton Play");
+        Assert.True(Shown("backButton"));
+    }
+
+    [Fact]
+    public void ATapRightAfterOpeningAPageFindsItsLocksInPlace()
+    {
+        Boot(level: 11);
+        Assert.Contains("refused: E2L9", Do("tap PlayButton Play", "tap Episode2 OnEpisode2Click", "tap E2L9 OnPlayPressed"));
     }
 
     [Fact]
