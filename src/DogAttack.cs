@@ -26,6 +26,7 @@ public class DogAttack : MonoBehaviour
 	public Button AttackButton2;
 	public Button JumpButton;
 	bool JumpOnce;
+	bool hitOnce;
 	public GameObject  MainCamera;
 	public ThidPersonExampleController controller;
 	public static int Attack_variable = 0;
@@ -57,7 +58,7 @@ public class DogAttack : MonoBehaviour
 		TigerAnimator.SetFloat ("parentTree", h);
 		if (h > 0.000001f || h < -0.000001f || v > 0.000001f || v < -0.000001f) {
 			TigerAnimator.SetFloat ("parentTree", 0.3980456f);
-			if (h > 0.2f || v > 0.2f || v < -0.2f) {
+			if (h > 0.2f || h < -0.2f || v > 0.2f || v < -0.2f) {
 				TigerAnimator.SetFloat ("parentTree", 0.5318133f);
 			}
 			// Any backward stick ends on the 0.398 blend, because the first test already covers
@@ -124,12 +125,10 @@ public class DogAttack : MonoBehaviour
 		if (temp == 8) {
 			TigerAnimator.SetFloat ("parentTree", 0.7324647f);
 			TigerAnimator.SetFloat ("Hit", 0.62f);
-			if (attackOnce) {
+			if (hitOnce) {
 			
 			} else {
-				// Shares attackOnce with the second attack, so a running hit keeps that attack
-				// from starting and the reverse.
-				attackOnce = true;
+				hitOnce = true;
 			
 				// Waits for attackAnimation's length, then re-enables both attack buttons and
 				// clears every once-flag.
@@ -183,6 +182,7 @@ public class DogAttack : MonoBehaviour
 		attackOnce = false;
 		attackOnce1 = false;
 		JumpOnce = false;
+		hitOnce = false;
 
 	}
 

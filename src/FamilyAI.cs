@@ -36,9 +36,10 @@ public class FamilyAI : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// With no player found yet, a new random wander target is picked every frame.
+		// With no player found yet, a new random wander target is picked once the last one is close.
 		if (playerTraform == null) {
-			Wander();
+			if (self.remainingDistance<=5)
+				Wander();
 			return;
 		}
 
@@ -55,8 +56,9 @@ public class FamilyAI : MonoBehaviour
 			}
 		}
 		
-		// Runs even when the agent is disabled; isPuppiStop blocks it for 5 seconds after a hit.
-		if (self.remainingDistance<=5 && !isPuppiStop) {
+		// Runs even when the agent is disabled; isPuppiStop blocks it for 5 seconds after a hit, and a
+		// stopped agent waits for the running WalkAnim.
+		if (self.remainingDistance<=5 && !isPuppiStop && !self.isStopped) {
 			self.Stop();
 			StartCoroutine(WalkAnim());
 		}

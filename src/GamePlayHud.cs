@@ -202,7 +202,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
     #endregion
     /// <summary>
     /// Drinking cutscene. Controls are hidden and the meters are frozen through IsDialogShow until
-    /// EndthrustCutScene restores them six seconds later.
+    /// EndthrustCutScene restores them six seconds later. The thirst meter is reset to 0.
     /// </summary>
     public void PlayThurstCutScene()
     {
@@ -212,6 +212,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
         CNControls.SetActive(false);
         CameraAnim.SetActive(true);
         PlayerAnimator.SetBool("Barking", true);
+        MinThrust = 0.0f;
         Constant.IsDialogShow = true;
         StartCoroutine(EndthrustCutScene());
     }
@@ -1139,16 +1140,16 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
         if (Constant.Selected_Level <= 10)
         {
             // Analytics label: levels 1 to 10 are E1 and use the raw level number. Levels 11 to 30
-            // are E2 or E3 and use the level modulo 10, so 13 is logged as Lvl:3.
+            // are E2 or E3 and use the level's place in its episode, so 13 is logged as Lvl:3.
             ConsoliAds.Instance.LogScreen("Level Completed:E1:Lvl:" + Constant.Selected_Level);
         }
         else if (Constant.Selected_Level > 10 && Constant.Selected_Level <= 20)
         {
-            ConsoliAds.Instance.LogScreen("Level Completed:E2:Lvl:" + (Constant.Selected_Level % 10));
+            ConsoliAds.Instance.LogScreen("Level Completed:E2:Lvl:" + ((Constant.Selected_Level - 1) % 10 + 1));
         }
         else if (Constant.Selected_Level > 20 && Constant.Selected_Level <= 30)
         {
-            ConsoliAds.Instance.LogScreen("Level Completed:E3:Lvl:" + (Constant.Selected_Level % 10));
+            ConsoliAds.Instance.LogScreen("Level Completed:E3:Lvl:" + ((Constant.Selected_Level - 1) % 10 + 1));
         }
         StartCoroutine(ShowAdsAfterPause(2));
         Constant.IsDialogShow = true;
@@ -1210,11 +1211,11 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
         }
         else if (Constant.Selected_Level > 10 && Constant.Selected_Level <= 20)
         {
-            ConsoliAds.Instance.LogScreen("Level Failed:E2:Lvl:" + (Constant.Selected_Level % 10));
+            ConsoliAds.Instance.LogScreen("Level Failed:E2:Lvl:" + ((Constant.Selected_Level - 1) % 10 + 1));
         }
         else if (Constant.Selected_Level > 20 && Constant.Selected_Level <= 30)
         {
-            ConsoliAds.Instance.LogScreen("Level Failed:E3:Lvl:" + (Constant.Selected_Level % 10));
+            ConsoliAds.Instance.LogScreen("Level Failed:E3:Lvl:" + ((Constant.Selected_Level - 1) % 10 + 1));
         }
         LevelFail.SetActive(true);
         PlayerPrefs.SetInt(Constant.PlayerCoins, PlayerPrefs.GetInt(Constant.PlayerCoins) + Constant.LevelBaseCoins);
@@ -1238,11 +1239,11 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
         }
         else if (Constant.Selected_Level > 10 && Constant.Selected_Level <= 20)
         {
-            ConsoliAds.Instance.LogScreen("E2:Lvl:" + (Constant.Selected_Level % 10));
+            ConsoliAds.Instance.LogScreen("E2:Lvl:" + ((Constant.Selected_Level - 1) % 10 + 1));
         }
         else if (Constant.Selected_Level > 20 && Constant.Selected_Level <= 30)
         {
-            ConsoliAds.Instance.LogScreen("E3:Lvl:" + (Constant.Selected_Level % 10));
+            ConsoliAds.Instance.LogScreen("E3:Lvl:" + ((Constant.Selected_Level - 1) % 10 + 1));
         }
         SoundManager.GetComponent<SoundManager>().PlaySound(38);
         SoundManager.GetComponent<SoundManager>().PlaySound(11);

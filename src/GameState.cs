@@ -114,7 +114,7 @@ public class GameState : MonoBehaviour {
 		if (PlayerPrefs.GetInt (Constant.PlayerEnergy) < Constant.MaxEnergy) {
 			//2. Read the current time, and the time we saved on our local device the last time the user saved the App
 			currentTime = System.DateTime.Now;
-			long binaryTime = Convert.ToInt64 (PlayerPrefs.GetString (Constant.EnergyTime));
+			long binaryTime = Convert.ToInt64 (PlayerPrefs.GetString (Constant.EnergyTime, currentTime.ToBinary ().ToString ()));
 			OldTime = DateTime.FromBinary (binaryTime);
 
 			//3. Compare the 2 times, so that we know how many minutes have passed while being out of the App
@@ -151,7 +151,7 @@ public class GameState : MonoBehaviour {
 			} else if ((Diff / EnergyRefillTimer) > Constant.MaxEnergy) {	//In case the user recovered at least the maximum Energy bar:
 				
 				PlayerPrefs.SetInt (Constant.PlayerEnergy, Constant.MaxEnergy);
-				 
+				CurrentEnergyTime = 0;
 				
 			}
 		

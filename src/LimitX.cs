@@ -13,6 +13,6 @@ public class LimitX : MonoBehaviour
 	void Update () 
 	{
 	// Keeps only the y rotation, so the object never pitches or rolls.
-	gameObject.transform.eulerAngles	= new Vector3(0, gameObject.transform.localEulerAngles.y,0);
+	gameObject.transform.eulerAngles	= new Vector3(0, gameObject.transform.eulerAngles.y,0);
 	}
 }

@@ -159,6 +159,10 @@ public class MainMenuScript : MonoBehaviour, IGSSInAppPurchases {
 	void LevelUp(){
 		Constant.CurrentXP = 0;
 		Constant.MaxXp += 150;
+		Constant.Playerlevel++;
+		PlayerPrefs.SetFloat (Constant.MaxXP, Constant.MaxXp);
+		PlayerPrefs.SetFloat (Constant.XP, Constant.CurrentXP);
+		PlayerPrefs.SetInt (Constant.PlayerLevel, Constant.Playerlevel);
 
 		Levelvalue.text = Constant.Playerlevel.ToString();
 		UpdatHud ();

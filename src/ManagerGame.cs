@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ManagerGame {
+public class ManagerGame : MonoBehaviour {
 
     public int lionTargets;
     public int goatTargets;
@@ -17,7 +17,7 @@ public class ManagerGame {
     int totalTargets;
 
     void Update() {
-        totalTargets = lionTargets + goatTargets + rabbitTargets + stagTargets + cowTargets + crocTargets + rhinoTargets + henTargets;
+        totalTargets = lionTargets + goatTargets + rabbitTargets + stagTargets + cowTargets + crocTargets + rhinoTargets + henTargets + ZebraTargets;
         if (totalTargets <= 0) {
             level++;
             lionTargets = level;

@@ -19,8 +19,7 @@ public class PlayerHit : MonoBehaviour
 	GameObject Friend2;
 
 	/// <summary>
-	/// This is set in OnTriggerEnter and cleared by any trigger exit, even one from a collider
-	/// other than the one stored.
+	/// This is set in OnTriggerEnter and cleared when the stored collider exits.
 	/// </summary>
 	Collider other;
 
@@ -172,7 +171,7 @@ public class PlayerHit : MonoBehaviour
 		BloodPos.y=BloodPos.y+3;
 		BloodPos.z = BloodPos.z - 1;
 		GameObject Blood =(GameObject)Instantiate (bloodEffect, BloodPos, Quaternion.identity);
-		bloodEffect.gameObject.GetComponent<EllipsoidParticleEmitter> ().emit = true;
+		Blood.gameObject.GetComponent<EllipsoidParticleEmitter> ().emit = true;
 		// The spawned blood lives for 0.6 s.
 		yield return new WaitForSeconds(0.6f);
 		Destroy(Blood);
@@ -198,7 +197,8 @@ public class PlayerHit : MonoBehaviour
 	
 	void OnTriggerExit (Collider other)
 	{
-		this.other = null;
+		if (other == this.other)
+			this.other = null;
 	}
 	void Friend1Hunt()
 	{

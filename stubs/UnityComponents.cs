@@ -108,10 +108,12 @@ namespace UnityEngine
         public float speed = 3.5f;
         public Vector3 destination;
         public bool isStopped;
-        public float remainingDistance => Vector3.Distance(transform.position, Ground);
+        bool hasPath;
+        /// <summary>0 until a destination is set, as in Unity.</summary>
+        public float remainingDistance => hasPath ? Vector3.Distance(transform.position, Ground) : 0;
         Vector3 Ground => new Vector3(destination.x, transform.position.y, destination.z);
 
-        public bool SetDestination(Vector3 target) { destination = target; return true; }
+        public bool SetDestination(Vector3 target) { destination = target; return hasPath = true; }
         public void Stop() => isStopped = true;
         public void Resume() => isStopped = false;
 
@@ -179,7 +181,7 @@ namespace UnityEngine
 
         public static int GetInt(string key) => Values.TryGetValue(key, out var v) && v is int i ? i : 0;
         public static float GetFloat(string key) => Values.TryGetValue(key, out var v) && v is float f ? f : 0;
-        public static string GetString(string key) => Values.TryGetValue(key, out var v) && v is string s ? s : "";
+        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => Values[key] = value;
         public static void SetFloat(string key, float value) => Values[key] = value;
         public static void SetString(string key, string value) => Values[key] = value;

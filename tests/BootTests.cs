@@ -51,6 +51,13 @@ public class BootTests : Game
     [Fact]
     public void EnergyFromTimeAwayUnderFiveMinutesCappedAndOnResume()
     {
+        PlayerPrefs.SetInt(Constant.level, 3);
+        PlayerPrefs.SetInt(Constant.PlayerEnergy, 5);
+        Host.Start();
+        Do("wait 1.1");
+        Assert.Equal("MainMenu", Engine.activeScene);
+        Assert.Equal(5, Saved(Constant.PlayerEnergy));
+
         AwayFor(3.5);
         Boot(energy: 2);
         Assert.Equal(2, Saved(Constant.PlayerEnergy));

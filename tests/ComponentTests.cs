@@ -155,6 +155,11 @@ public class ComponentTests : Game
         limit.transform.eulerAngles = new Vector3(30, 40, 50);
         Engine.Frame(0.1f);
         Assert.Equal(new Vector3(0, 40, 0).ToString(), limit.transform.eulerAngles.ToString());
+        limit.transform.parent = new GameObject("Turned").transform;
+        limit.transform.parent.eulerAngles = new Vector3(0, 30, 0);
+        Engine.Frame(0.1f);
+        Engine.Frame(0.1f);
+        Assert.Equal(40f, limit.transform.eulerAngles.y, 1);
     }
 
     [Fact]

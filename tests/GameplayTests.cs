@@ -310,7 +310,8 @@ public class GameplayTests : Game
     public void DrinkingCutSceneHidesTheControlsAndFreezesTheMeters()
     {
         Start(1);
-        Do("tap Canvas PlayThurstCutScene");
+        Hud.MinThrust = 80;
+        Do("wait 0.1", "tap Canvas PlayThurstCutScene");
         Assert.False(Shown("AttackHudButtons"));
         Assert.False(Shown("CNControls"));
         Assert.True(Tiger.GetBool("Barking"));
@@ -320,6 +321,7 @@ public class GameplayTests : Game
         Do("wait 0.2");
         Assert.True(Shown("CNControls"));
         Assert.False(Tiger.GetBool("Barking"));
+        Assert.InRange(Fill("ThrustBar"), 0, 0.01f);
     }
 
     [Fact]
@@ -475,6 +477,10 @@ public class GameplayTests : Game
         Assert.Equal(0.8662324f, Tiger.GetFloat("parentTree"));
         Do("tap GotHit gotHit", "wait 0.1");
         Assert.Equal(0.62f, Tiger.GetFloat("Hit"));
+        Do("wait 0.8", "tap Attack2 attack2", "wait 0.1", "tap GotHit gotHit", "wait 0.1");
+        Assert.Equal(0.62f, Tiger.GetFloat("Hit"));
+        Do("wait 0.8");
+        Assert.Equal(0f, Tiger.GetFloat("Hit"));
         Do("tap Canvas death1");
         Assert.True(Tiger.GetBool("Death1"));
         Do("tap Canvas idle");
@@ -495,6 +501,10 @@ public class GameplayTests : Game
         Do("wait 0.1");
         Assert.InRange(agent.destination.x - home.x, -10, 10);
         Assert.InRange(agent.destination.z - home.z, -10, 10);
+        agent.SetDestination(puppy.transform.position + new Vector3(8, 0, 8));
+        var target = agent.destination;
+        Do("wait 0.5");
+        Assert.Equal(target, agent.destination);
         Do("part Tiger Puppy");
         var tiger = Find("Tiger").transform;
         tiger.position = puppy.transform.position + new Vector3(30, 0, 0);
@@ -503,6 +513,8 @@ public class GameplayTests : Game
         Assert.Equal("Runing Fast", puppy.GetComponent<Animation>().clip);
         tiger.position = puppy.transform.position - new Vector3(5, 0, -0.8f);
         Do("wait 0.1");
+        Assert.True(agent.isStopped);
+        Do("wait 1.5");
         Assert.True(agent.isStopped);
         Do("tap Puppy gotHit", "wait 1.5");
         Assert.False(agent.isStopped);

@@ -40,8 +40,11 @@ public class MenuTests : Game
         PlayerPrefs.SetFloat(Constant.XP, 100);
         Boot();
         Assert.False(Get<AudioSource>("MenuMusic").isPlaying);
-        Assert.Equal("1", Text("Levelvalue"));
+        Assert.Equal("2", Text("Levelvalue"));
         Assert.Equal("0 / 250", Text("XpShowText"));
+        Assert.Equal(2, Saved(Constant.PlayerLevel));
+        Assert.Equal(250f, PlayerPrefs.GetFloat(Constant.MaxXP));
+        Assert.Equal(0f, PlayerPrefs.GetFloat(Constant.XP));
     }
 
     [Fact]
