@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using CnControls;
 
 /// <summary>
-/// Drives the animal's animator from buttons. temp is the state: 1 jump, 3 first attack, 5 second
+/// Drives the animal's animator from buttons. action is the state: 1 jump, 3 first attack, 5 second
 /// attack, 6 eat, 8 hit. Delay coroutines reset it to 0 after the clip length.
 /// </summary>
 public class DogAttack : MonoBehaviour
@@ -16,7 +16,7 @@ public class DogAttack : MonoBehaviour
 
 	public AnimationClip jumpAnimation;
 	public Button attackButton;
-	int temp = 0;
+	int action = 0;
 	public bool attackNow;
 	public bool attackOnce;
 	public bool attackOnce1;
@@ -33,7 +33,6 @@ public class DogAttack : MonoBehaviour
 	public float damage = 5;
 	GameObject SoundManager;
 
-	Dog_AI_Engine temp1 = new Dog_AI_Engine ();
 	// Use this for initialization
 	void Start ()
 	{
@@ -49,7 +48,7 @@ public class DogAttack : MonoBehaviour
 			attack1PointerDown ();
 		}
 		if (Input.GetKey ("x")) {
-			temp=1;		
+			action=1;		
 		}
 
 		float h = CnInputManager.GetAxis ("Horizontal");
@@ -68,10 +67,10 @@ public class DogAttack : MonoBehaviour
 			}
 		}
 
-		if (temp == 1) {
+		if (action == 1) {
 			JumpButton.interactable = false;
 			TigerAnimator.SetFloat ("parentTree", 1f);
-			// Update runs every frame while temp stays 1, so JumpOnce makes the sound and
+			// Update runs every frame while action stays 1, so JumpOnce makes the sound and
 			// coroutine start once per jump.
 			if (JumpOnce) {
 				
@@ -82,7 +81,7 @@ public class DogAttack : MonoBehaviour
 			}
 
 		}
-		if (temp == 3) {
+		if (action == 3) {
 			TigerAnimator.SetFloat ("parentTree", 0.7993485f);
 			TigerAnimator.SetFloat ("Attack", 0.25f);
 			if (attackOnce1) {
@@ -97,14 +96,14 @@ public class DogAttack : MonoBehaviour
 				StartCoroutine (attack2Delay ());
 			}
 		}
-		if (temp == 4) {
+		if (action == 4) {
 		}
-		if (temp == 6) {
+		if (action == 6) {
 			TigerAnimator.SetFloat ("parentTree", 0.8662324f);
 		}
-		if (temp == 7) {
+		if (action == 7) {
 		}
-		if (temp == 5) {
+		if (action == 5) {
 			TigerAnimator.SetFloat ("parentTree", 0.7993485f);
 
 			TigerAnimator.SetFloat ("Attack", 0.75f);
@@ -122,7 +121,7 @@ public class DogAttack : MonoBehaviour
 			
 			}
 		}
-		if (temp == 8) {
+		if (action == 8) {
 			TigerAnimator.SetFloat ("parentTree", 0.7324647f);
 			TigerAnimator.SetFloat ("Hit", 0.62f);
 			if (hitOnce) {
@@ -142,7 +141,7 @@ public class DogAttack : MonoBehaviour
 		yield return new WaitForSeconds (jumpAnimation.length);
 		JumpButton.interactable = true;
 		TigerAnimator.SetFloat ("parentTree", 0f);
-		temp = 0;
+		action = 0;
 		JumpOnce = false;
 	}
 
@@ -152,7 +151,7 @@ public class DogAttack : MonoBehaviour
 		attackButton.interactable = true;
 		TigerAnimator.SetFloat ("parentTree", 0f);
 		TigerAnimator.SetFloat ("Attack", 0f);
-		temp = 0;
+		action = 0;
 		attackOnce = false;
 		Constant.isPlayerAttack = false;
 		Constant.IsPlayerCanMove = false;
@@ -165,7 +164,7 @@ public class DogAttack : MonoBehaviour
 		AttackButton2.interactable = true;
 		TigerAnimator.SetFloat ("parentTree", 0f);
 		TigerAnimator.SetFloat ("Attack", 0f);
-		temp = 0;
+		action = 0;
 		attackOnce1 = false;
 		Constant.isPlayerAttack = false;
 		Constant.IsPlayerCanMove = false;
@@ -178,7 +177,7 @@ public class DogAttack : MonoBehaviour
 		AttackButton2.interactable = true;
 		TigerAnimator.SetFloat ("parentTree", 0f);
 		TigerAnimator.SetFloat ("Hit", 0f);
-		temp = 0;
+		action = 0;
 		attackOnce = false;
 		attackOnce1 = false;
 		JumpOnce = false;
@@ -190,28 +189,28 @@ public class DogAttack : MonoBehaviour
 	{
 		// Re-enabled by attack2Delay when the first attack ends.
 		AttackButton2.interactable = false;
-		temp = 3;
+		action = 3;
 	}
 
 	public void attack1PointerUp ()
 	{
-		temp = 4;
+		action = 4;
 	}
 
 	public void trackPointerDown ()
 	{
-		temp = 1;
+		action = 1;
 	}
 
 	public void trackPointerUp ()
 	{
-		temp = 2;
+		action = 2;
 	}
 
 	public void attack2 ()
 	{
 		attackButton.interactable = false;
-		temp = 5;
+		action = 5;
 	}
 
 	public void death1 ()
@@ -222,12 +221,12 @@ public class DogAttack : MonoBehaviour
 
 	public void eatPointerDown ()
 	{
-		temp = 6;
+		action = 6;
 	}
 
 	public void notEatPointerUp ()
 	{
-		temp = 7;
+		action = 7;
 	}
 
 	public void BarkPointerDown ()
@@ -252,6 +251,6 @@ public class DogAttack : MonoBehaviour
 
 	public void gotHit ()
 	{
-		temp = 8;
+		action = 8;
 	}
 }

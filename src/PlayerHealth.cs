@@ -18,7 +18,6 @@ public class PlayerHealth : MonoBehaviour
 
 	public GameObject CameraAnim;
 	public GameObject Puppy;
-	Dog_AI_Engine temp=new Dog_AI_Engine();
 
 	/// <summary>
 	/// This is static and shared by all instances. It holds 1 or 0, not a count, so any predator
