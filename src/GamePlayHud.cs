@@ -93,7 +93,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
 
         // Copies the per-species goals of this level into the shared Constant counters. Those
         // counters then count down during play.
-        levelInfo = FindObjectOfType<TaskOnLevelBase>().GetComponent<TaskOnLevelBase>();
+        levelInfo = FindObjectOfType<TaskOnLevelBase>();
         Constant.HenTaskToKill = levelInfo.HentoKill;
         Constant.RabitTaskToKill = levelInfo.RabitTokill;
         Constant.SheepTaskToKill = levelInfo.SheepToKill;
@@ -339,7 +339,7 @@ public class GamePlayHud: MonoBehaviour, IGSSInAppPurchases
     IEnumerator HideMessage()
     {
         yield return new WaitForSeconds(2f);
-        Message.text = string.Empty; ;
+        Message.text = string.Empty;
     }
 
     /// <summary>

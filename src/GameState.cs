@@ -132,7 +132,7 @@ public class GameState : MonoBehaviour {
 			} else if ((Diff / EnergyRefillTimer) <= Constant.MaxEnergy) {	//In case less than the maximun energy is refilled:
 				// Example: energy 2, 17 minutes away, timer 5 gives 2 + 3 = 5, and 17 % 5 = 2
 				// minutes (120 s) carry over.
-				int refilAmount = (int)(PlayerPrefs.GetInt (Constant.PlayerEnergy) + (Diff / EnergyRefillTimer));
+				int refilAmount = PlayerPrefs.GetInt (Constant.PlayerEnergy) + (Diff / EnergyRefillTimer);
 				
 				if (refilAmount > Constant.MaxEnergy) {
 					

@@ -75,20 +75,20 @@ public class PlayerHit : MonoBehaviour
 			
 			// Only box colliders count as hit areas; sphere triggers are also filtered out in
 			// OnTriggerEnter.
-			if (other.GetComponent<Collider> () != null && other.GetComponent<Collider>().tag == predatorTagName
+			if (other.tag == predatorTagName
 			    && (other.GetType() == typeof(BoxCollider))) {
 				
 				Vector3 pos = other.transform.position;
 				
 				// DestroyBlood adds 3 to the height. So blood appears 1 unit above a crocodile,
 				// rabbit or hen, 2 above a sheep, stag or zebra, and 3 above other predators.
-				if(other.GetComponent<Collider>().GetComponent<Dog_AI_Engine>().animalNameType == "Crocodile")
+				if(other.GetComponent<Dog_AI_Engine>().animalNameType == "Crocodile")
 				{
 					pos.y -= 2;
 				}
 				
 				StartCoroutine(DestroyBlood (pos));
-				other.gameObject.GetComponent<Collider>().gameObject.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
+				other.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
 				
 				
 				
@@ -97,13 +97,13 @@ public class PlayerHit : MonoBehaviour
 			
 			// Every object with the prey tag must carry Dog_AI_Engine or this check throws. Each
 			// branch tests a different tag or animal type, so at most one matches per frame.
-			if (other.GetComponent<Collider> () != null && other.GetComponent<Collider>().tag == preyTagName && other.GetComponent<Collider>().GetComponent<Dog_AI_Engine> ().animalNameType == "Rabbit"
+			if (other.tag == preyTagName && other.GetComponent<Dog_AI_Engine> ().animalNameType == "Rabbit"
 			    && (other.GetType() == typeof(BoxCollider))) {
 				Vector3 pos = other.transform.position;
 				pos.y -= 2;
 				StartCoroutine(DestroyBlood (pos));
 				Constant.isPlayerAttack = false;
-				other.gameObject.GetComponent<Collider>().gameObject.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
+				other.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
 				
 				// Friend1Hunt and Friend2Hunt read this.other, so they must run while the target
 				// is still set.
@@ -112,44 +112,44 @@ public class PlayerHit : MonoBehaviour
 				
 			}
 			
-			if (other.GetComponent<Collider> () != null && other.GetComponent<Collider>().tag == preyTagName && other.GetComponent<Collider>().GetComponent<Dog_AI_Engine> ().animalNameType == "Hen"
+			if (other.tag == preyTagName && other.GetComponent<Dog_AI_Engine> ().animalNameType == "Hen"
 			    && (other.GetType() == typeof(BoxCollider))) {
 				Vector3 pos = other.transform.position;
 				pos.y -= 2;
 				StartCoroutine(DestroyBlood (pos));
 				Constant.isPlayerAttack = false;
-				other.gameObject.GetComponent<Collider>().gameObject.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
+				other.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
 				
 				Friend1Hunt();
 				Friend2Hunt();
 			}
 			
-			if (other.GetComponent<Collider> () != null && other.GetComponent<Collider>().tag == preyTagName && other.GetComponent<Collider>().GetComponent<Dog_AI_Engine> ().animalNameType == "Sheep"
+			if (other.tag == preyTagName && other.GetComponent<Dog_AI_Engine> ().animalNameType == "Sheep"
 			    && (other.GetType() == typeof(BoxCollider))) {
 				Vector3 pos = other.transform.position;
 				pos.y -= 1;
 				StartCoroutine(DestroyBlood (pos));
 				Constant.isPlayerAttack = false;
-				other.gameObject.GetComponent<Collider>().gameObject.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
+				other.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
 				
 				Friend1Hunt();
 				Friend2Hunt();
 			}
 			
-			if (other.GetComponent<Collider> () != null && other.GetComponent<Collider>().tag == preyTagName && other.GetComponent<Collider>().GetComponent<Dog_AI_Engine> ().animalNameType == "Stag"
+			if (other.tag == preyTagName && other.GetComponent<Dog_AI_Engine> ().animalNameType == "Stag"
 			    && (other.GetType() == typeof(BoxCollider))) {
 				Vector3 pos = other.transform.position;				
 				pos.y -= 1;
 				StartCoroutine(DestroyBlood (pos));
 				
 				Constant.isPlayerAttack = false;
-				other.gameObject.GetComponent<Collider>().gameObject.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
+				other.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
 				
 				Friend1Hunt();
 				Friend2Hunt();
 			}
 			
-			if (other.GetComponent<Collider> () != null && other.GetComponent<Collider>().tag == preyTagName && other.GetComponent<Collider>().GetComponent<Dog_AI_Engine> ().animalNameType == "Zebra"
+			if (other.tag == preyTagName && other.GetComponent<Dog_AI_Engine> ().animalNameType == "Zebra"
 			    && (other.GetType() == typeof(BoxCollider))) {
 				Vector3 pos = other.transform.position;				
 				pos.y -= 1;
@@ -157,7 +157,7 @@ public class PlayerHit : MonoBehaviour
 				StartCoroutine(DestroyBlood (pos));
 				
 				Constant.isPlayerAttack = false;
-				other.gameObject.GetComponent<Collider>().gameObject.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
+				other.GetComponent<Dog_AI_Engine> ().Damage (Constant.DogAttack);
 				
 				Friend1Hunt();
 				Friend2Hunt();
@@ -170,8 +170,8 @@ public class PlayerHit : MonoBehaviour
 		Vector3 BloodPos = pos;
 		BloodPos.y=BloodPos.y+3;
 		BloodPos.z = BloodPos.z - 1;
-		GameObject Blood =(GameObject)Instantiate (bloodEffect, BloodPos, Quaternion.identity);
-		Blood.gameObject.GetComponent<EllipsoidParticleEmitter> ().emit = true;
+		GameObject Blood =Instantiate (bloodEffect, BloodPos, Quaternion.identity);
+		Blood.GetComponent<EllipsoidParticleEmitter> ().emit = true;
 		// The spawned blood lives for 0.6 s.
 		yield return new WaitForSeconds(0.6f);
 		Destroy(Blood);
