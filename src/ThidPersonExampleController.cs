@@ -283,8 +283,7 @@ public GameObject InAppsDialog;
 
             StartCoroutine(HideEnergyParticle());
 
-            // Equals MaxEnergy, e.g. (100 * 100) / 100 = 100.
-            MinEnergy =(MaxEnergy * 100) / 100;
+            MinEnergy = MaxEnergy;
             EnergyDialog.SetActive(false);
 
             UserCoinsHud.SetActive(false);
