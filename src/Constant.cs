@@ -184,8 +184,8 @@ public static class Constant {
     {
         // PlayerPrefs.GetInt returns 0 for a key never saved, so a fresh install reads as not
         // grown up. Only a stored 1 counts as true; any other number reads as false.
-        int CanOpen = PlayerPrefs.GetInt(PuppyAdult);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(PuppyAdult);
+        if (flag == 1)
         {
             return true;
         }
@@ -209,8 +209,8 @@ public static class Constant {
     public static bool Getfriend1Status()
     {
         // A missing key reads as 0, so a player who never met this friend reads as false.
-        int CanOpen = PlayerPrefs.GetInt(Friend1);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(Friend1);
+        if (flag == 1)
         {
             return true;
         }
@@ -234,8 +234,8 @@ public static class Constant {
     public static bool Getfriend2Status()
     {
         // Missing key gives 0, which means false.
-        int CanOpen = PlayerPrefs.GetInt(Friend2);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(Friend2);
+        if (flag == 1)
         {
             return true;
         }
@@ -259,8 +259,8 @@ public static class Constant {
 	public static bool GetWifeStatus()
     {
         // Before the first save this returns false, because the key defaults to 0.
-        int CanOpen = PlayerPrefs.GetInt(Wife);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(Wife);
+        if (flag == 1)
         {
             return true;
         }
@@ -287,8 +287,8 @@ public static class Constant {
     {
         // Music reads as off until SetMusicStatus(true) has been called once, because a missing
         // key returns 0.
-        int CanOpen = PlayerPrefs.GetInt(MenuMusic);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(MenuMusic);
+        if (flag == 1)
         {
             return true;
         }
@@ -312,8 +312,8 @@ public static class Constant {
     public static bool GetSoundStatus()
     {
         // Sound also defaults to off on a fresh install, since a missing key returns 0.
-        int CanOpen = PlayerPrefs.GetInt(Sound);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(Sound);
+        if (flag == 1)
         {
             return true;
         }
@@ -337,8 +337,8 @@ public static class Constant {
     public static bool GetRateUsStatus()
     {
         // Reads false until a 1 has been saved.
-        int CanOpen = PlayerPrefs.GetInt(RateUs);
-        if (CanOpen == 1)
+        int flag = PlayerPrefs.GetInt(RateUs);
+        if (flag == 1)
         {
             return true;
         }

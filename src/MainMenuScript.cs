@@ -143,7 +143,7 @@ public class MainMenuScript : MonoBehaviour, IGSSInAppPurchases {
 	public void UpdateEnergyBar(){
 
 		
-		FillerXP (EnergyBar, PlayerPrefs.GetInt (Constant.PlayerEnergy), Constant.MaxEnergy);
+		FillBar (EnergyBar, PlayerPrefs.GetInt (Constant.PlayerEnergy), Constant.MaxEnergy);
 	}
 
 
@@ -176,10 +176,10 @@ public class MainMenuScript : MonoBehaviour, IGSSInAppPurchases {
 		PlayerLevel.text = Constant.Playerlevel.ToString ();
 		XpShowText.text = Constant.CurrentXP.ToString () + " / " + Constant.MaxXp.ToString ();
 
-		FillerXP (XpFiller, Constant.CurrentXP, Constant.MaxXp);
+		FillBar (XpFiller, Constant.CurrentXP, Constant.MaxXp);
 	}
 
-	void FillerXP(UnityEngine.UI.Image Filler, float currentvalue, float Maxvalue){
+	void FillBar(UnityEngine.UI.Image Filler, float currentvalue, float Maxvalue){
 		
 		Filler.fillAmount = (currentvalue / Maxvalue);
 
